@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// TYPE_STANDARD is 0 and TYPE_INCREMENTAL is 1, both implicit.
+/// </summary>
+[Serializable] 
+public enum GPAchievementType {
+	TYPE_STANDARD,
+	TYPE_INCREMENTAL
+}

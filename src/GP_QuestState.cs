@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+
+/// <summary>
+/// Numbering starts at 1, so default, which is 0, matches no quest state.
+/// </summary>
+[Serializable]
+public enum GP_QuestState {
+	STATE_UPCOMING = 1,
+	STATE_OPEN = 2,
+	STATE_ACCEPTED = 3,
+	STATE_COMPLETED = 4,
+	STATE_EXPIRED = 5,
+	STATE_FAILED = 6
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+
+/// <summary>
+/// Unknown is 0, so an unset field reads as Unknown.
+/// </summary>
+[Serializable]
+public enum GoogleGender {
+    Unknown = 0,
+    Male = 1,
+    Female = 2
+}
