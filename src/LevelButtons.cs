@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A level select button shows the locked or unlocked sprite from the PlayerPrefs key equal to
+/// A level select button shows the locked or unlocked sprite from the PlayerPrefs key "Level_" +
 /// levelID.
 /// </summary>
 public class LevelButtons : MonoBehaviour 
@@ -17,11 +17,11 @@ public class LevelButtons : MonoBehaviour
 	}
 
 	void Start () {
-		// Keys are bare numbers, as seeded by LevelInfo; 1 means unlocked.
-		if (PlayerPrefs.GetInt (levelID.ToString()) == 0) 
+		// Keys are Level_N, as seeded by LevelCreator and unlocked by ColliderScripts; 1 means unlocked.
+		if (PlayerPrefs.GetInt ("Level_" + levelID) == 0) 
 		{
 			image.sprite = sprites[0];
-		}else if (PlayerPrefs.GetInt (levelID.ToString()) == 1)
+		}else if (PlayerPrefs.GetInt ("Level_" + levelID) == 1)
 		{
 			image.sprite = sprites[1];
 			click = true;

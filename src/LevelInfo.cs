@@ -17,7 +17,7 @@ public class LevelInfo : MonoBehaviour {
 			Destroy( gameObject );
 			Destroy(this);
 		}
-		// Keys "1" to "8" are the ones LevelButtons reads; level 1 starts unlocked.
+		// Keys "1" to "8"; level 1 starts unlocked. LevelButtons reads the Level_N keys instead.
 		if(!PlayerPrefs.HasKey("1")){
 			PlayerPrefs.SetInt("1",1);
 		}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+namespace LormeVel.FLE
+{
+		/// <summary>
+		/// The event a DataEventHandlerFunction receives.
+		/// </summary>
+		public class CEvent {
+		}
+}
