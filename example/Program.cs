@@ -14,7 +14,7 @@ public static class Program {
 	public static readonly Texture2D Palette = MakePalette();
 
 	public static void Main() {
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Boot();
 		string line;
 		while (!EngineHost.QuitCalled && (line = Console.ReadLine()) != null)

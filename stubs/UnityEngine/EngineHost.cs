@@ -9,7 +9,7 @@ namespace UnityEngine {
 
 	public static class EngineHost {
 
-		public class Pending {
+		internal class Pending {
 			public readonly MonoBehaviour behaviour;
 			public readonly string method;
 			public readonly double due;
