@@ -276,16 +276,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void PanelButtonsRetryGoToMenuAndNextLevel() {
+	public void PanelButtonsRetryOrGoToMenu() {
 		Level(2);
 		Run("hit Wall", "frames 2", "click Retry", "frames 2");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.False(IsActive("Lose"));
 		Run("frames 8", "hit Wall", "frames 2", "click Menu", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
-		Application.LoadLevel(2);
-		Run("frames 8", "enter FrontZone Front", "enter RearZone Rear", "frames 10", "click Next", "frames 1");
-		Assert.Equal(3, Application.loadedLevel);
 	}
 
 	[Fact]

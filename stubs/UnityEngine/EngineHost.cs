@@ -158,7 +158,6 @@ namespace UnityEngine {
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null && !go.kept)
 					Remove(go);
-			invokes.RemoveAll(p => p.behaviour == null);
 			Application.loadedLevel = level;
 			int first = objects.Count;
 			building = true;

@@ -123,7 +123,7 @@ namespace UnityEngine {
 
 		// The int overload excludes max.
 		public static int Range(int min, int max) {
-			return min < max ? generator.Next(min, max) : min;
+			return generator.Next(min, max);
 		}
 	}
 }

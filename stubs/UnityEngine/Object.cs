@@ -20,14 +20,6 @@ namespace UnityEngine {
 			return !(x == y);
 		}
 
-		public override bool Equals(object other) {
-			return ReferenceEquals(this, other);
-		}
-
-		public override int GetHashCode() {
-			return base.GetHashCode();
-		}
-
 		// Takes effect at the end of the frame.
 		public static void Destroy(Object obj) {
 			EngineHost.destroyQueue.Add(obj);

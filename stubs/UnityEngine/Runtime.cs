@@ -116,7 +116,6 @@ namespace UnityEngine {
 
 	public enum TextAnchor { UpperCenter = 1 }
 
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute {
 		public RequireComponent(Type requiredComponent) {
 		}
