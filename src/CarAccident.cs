@@ -13,7 +13,8 @@ public class CarAccident : MonoBehaviour {
 		canInput = true;
 		pauseButton = GameObject.FindGameObjectWithTag("pauseButton");
 		lose = GameObject.FindGameObjectWithTag("lose");
-		banner = GameObject.FindGameObjectWithTag("banner");
+		// The surviving BannerScript, not a scene duplicate that destroys itself.
+		banner = BannerScript.Instance.gameObject;
 		// loadedAds is static and shared by all instances; it is reset each time a scene loads
 		// this component.
 		loadedAds = false;
@@ -44,6 +45,9 @@ public class CarAccident : MonoBehaviour {
 	}
 
 	void OnCollisionEnter (Collision other) {
+		// Once input is blocked (a crash or a win) further hits change nothing.
+		if (!canInput)
+			return;
 		// A hit counts as a crash if the collider or its direct parent is tagged accident.
 		if (other.gameObject.tag == "accident") {
 			pauseButton.SetActive(false);

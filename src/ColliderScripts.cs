@@ -18,7 +18,7 @@ public class ColliderScripts : MonoBehaviour {
 		levelID = Application.loadedLevel + 1;
 		levelNameToOpen = "Level_" + levelID.ToString();
 		win = GameObject.FindGameObjectWithTag("win");
-		banner = GameObject.FindGameObjectWithTag("banner");
+		banner = BannerScript.Instance.gameObject;
 	}
 	
 	// Use this for initialization

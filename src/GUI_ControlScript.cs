@@ -137,6 +137,9 @@ public class GUI_ControlScript : MonoBehaviour {
 	}
 	
 	void FixedUpdate(){
+		// The first physics step comes before the invoked wakeMe has found the car.
+		if(carAcc == null)
+			return;
 		if(carAcc.canInput){
 			CarMain.SendInputSteer(playerCar,GetAngle());
 		}

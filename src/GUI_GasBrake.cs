@@ -44,6 +44,9 @@ public class GUI_GasBrake : MonoBehaviour
 	
 	void OnGUI ()
 	{
+		// Nothing until wakeMe has found the car.
+		if(carAcc == null)
+			return;
 		// Buttons are hidden while input is blocked or the game is paused.
 		if(carAcc.canInput&&!PauseButton._pauseStatus){
 		GUI.DrawTexture (brakeRect, brakeTexture);
@@ -54,6 +57,8 @@ public class GUI_GasBrake : MonoBehaviour
 
     void Update()
     {
+        if (playerCar == null)
+            return;
         foreach (Touch t in Input.touches)
         {
             // Touch y is flipped to GUI space before hit-testing; a touch on gas or brake takes
@@ -110,6 +115,8 @@ public class GUI_GasBrake : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
+        if (carAcc == null)
+            return;
         if (carAcc.canInput)
         {
             CarMain.SendInputMotor(playerCar, motor);
