@@ -65,24 +65,23 @@ public class soundChecker : MonoBehaviour {
 		}
 
 		if(playerPrefs == "gameEffect"){
-			// a enables the car engine sound and b mutes effects. They are always set opposite to
-			// each other.
-			bool a = false;
-			bool b = false;
+			// engineSound and muteEffects are always set opposite to each other.
+			bool engineSound = false;
+			bool muteEffects = false;
 			if(PlayerPrefs.GetInt(playerPrefs) == 0){
-				a = false;
-				b = true;
+				engineSound = false;
+				muteEffects = true;
 			}
 
 
 			else{
-				a = true;
-				b = false;
+				engineSound = true;
+				muteEffects = false;
 			}
 
 			// When selectedCar is not null, it must carry a CarSound component.
 			if(InGameCarChooser.selectedCar != null){
-				InGameCarChooser.selectedCar.GetComponent<CarSound>().enabled = a;
+				InGameCarChooser.selectedCar.GetComponent<CarSound>().enabled = engineSound;
 			}
 
 			GameObject[] sources;
@@ -91,7 +90,7 @@ public class soundChecker : MonoBehaviour {
 			// Every object tagged GameEffect needs an AudioSource. Volume is reset to 1 even while
 			// muted.
 			for(int i=0; i<sources.Length; i++){
-				sources[i].GetComponent<AudioSource>().mute = b;
+				sources[i].GetComponent<AudioSource>().mute = muteEffects;
 				sources[i].GetComponent<AudioSource>().volume = 1;
 			}
 
